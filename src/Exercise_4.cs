@@ -1,0 +1,64 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using aliahmad_namespace;
+
+/// <summary>
+/// Exercise where only slider movement adds progress; holding just enables the animator.
+/// </summary>
+public class Exercise_4 : MonoBehaviour
+{
+    public GameObject scroll_bar, character, fill_img;
+
+    public GameObject Next_button;
+
+    float num = 0;
+    void Start()
+    {
+        TeldetixRenterix.ShowAddBanner(TeldetixRenterix.TeldetixAdPostion.BottomLeft);
+    }
+
+    void Update()
+    {
+
+    }
+
+    public void scroll_bar_fun()
+    {
+        num = scroll_bar.GetComponent<Scrollbar>().value;
+        // Slider value 0 to 1 picks the animation's normalized time.
+        character.GetComponent<Animator>().Play("exercise_4_animation", -1, num);
+        // 0.001 per slider change, so 1000 changes fill the bar; each later change calls
+        // appear_neaxt_level again.
+        fill_img.GetComponent<Image>().fillAmount += .001f;
+        if (fill_img.GetComponent<Image>().fillAmount >= 1f)
+        {
+            appear_neaxt_level();
+        }
+    }
+
+    public void mouse_down()
+    {
+        character.GetComponent<Animator>().enabled = true;
+    }
+    public void mouse_up()
+    {
+        character.GetComponent<Animator>().enabled = false;
+    }
+
+    public void appear_neaxt_level()
+    {
+        aliahmad.amazing_u();
+        aliahmad.pop_up(Next_button);
+        Next_button.SetActive(true);
+    }
+    IEnumerator Next_level()
+    {
+        aliahmad.hit(Next_button); aliahmad.click_3();
+        yield return new WaitForSeconds(1);
+        LoadingScene.SceneNumber = 4; SceneManager.LoadScene("LoadingScene");
+
+    }
+}
