@@ -113,6 +113,7 @@ public class Eating_Scene : MonoBehaviour
         aliahmad.move_x(fruits[m-1], -8.6f, .1f);
 
         enable_btns();
+        appear_neaxt_level();
     }
 
     void disable_btns()

@@ -45,7 +45,7 @@ public class Exercise_1 : MonoBehaviour
         num = scroll_bar.GetComponent<Scrollbar>().value;
         // The slider value (0 to 1) sets the normalized time of the animation, so the slider
         // scrubs the pose.
-        character.GetComponent<Animator>().Play("exercise_6_animation", -1, num);
+        character.GetComponent<Animator>().Play("exercise_1_animation", -1, num);
 
         // Each slider change also adds 0.001 progress, so 1000 changes fill the bar.
         fill_img.GetComponent<Image>().fillAmount += .001f;

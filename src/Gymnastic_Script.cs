@@ -249,8 +249,8 @@ public class Gymnastic_Script : MonoBehaviour {
         elnerex.click_3();
         yield return new WaitForSeconds(1.0f);
 
-        // Loads scene 14 through the loading scene.
-        LoadingScene.SceneNumber = 14;
+        // Back to the level selection, scene 4, through the loading scene.
+        LoadingScene.SceneNumber = 4;
         SceneManager.LoadScene("LoadingScene");
     }
 }
