@@ -100,6 +100,7 @@ public class JobTests
 		Assert.Equal ("blushon_2_2", Play.part<SpriteRenderer> ("blushon_2").sprite.name);
 		Assert.Equal (0.2f, Play.part<SpriteRenderer> ("blushon_2").color.a, 3);
 		Play.run ("click eyeshade", "click eyeshade_3", "wait 1.2", "drag eyeshade_brush eyeshade");
+		Assert.True (!Play.active ("blush_panel") && Play.active ("eye_shade_panel"));
 		Assert.Equal (0.1f, Play.part<SpriteRenderer> ("eye_shade_2").color.a, 3);
 		Assert.False (Play.active ("Next_button"));
 		Play.run ("click lipsticks", "click lipstick_4", "wait 1.2", "drag lipstick msk 5");
@@ -131,7 +132,7 @@ public class JobTests
 		Assert.True (Play.part<Button> ("btn_1").interactable);
 		Assert.True (Play.active ("Next_button"));
 		Play.run ("click btn_5", "wait 2");
-		Assert.True (Play.part<Image> ("strawberry").fillAmount < 1f);
+		Assert.True (Play.active ("strawberry") && Play.part<Image> ("strawberry").fillAmount < 1f);
 		Assert.Contains ("scene Level_Selection", Play.run ("wait 3", "click Next_button", "wait 2.5"));
 	}
 
@@ -168,7 +169,9 @@ public class JobTests
 			Assert.True (Play.part<Animator> ("Anim_Obj_" + n).enabled);
 			Assert.Equal (n == 5, Play.active ("Next_button"));
 			Assert.Equal (n == 1, Play.part<Button> ("btn_1").interactable);
-			Play.run ("wait 4.5");
+			Play.run ("wait 3.7");
+			Assert.Equal (n == 1 || n == 5, Play.part<Button> ("btn_1").interactable);
+			Play.run ("wait 0.8");
 		}
 		Assert.Contains ("scene LoadingScene\nscene Level_Selection", Play.run ("click Next_button", "wait 2.5"));
 	}
