@@ -102,7 +102,8 @@ public static class Game
 		tk2dButton tk2d = button.GetComponent<tk2dButton> ();
 		Collider col = button.GetComponent<Collider> ();
 		if ((!ui || ui.interactable) && (!tk2d || tk2d.enabled) && (!col || col.enabled)) {
-			string[] call = handler.Split ('|')[Math.Min (release, handler.Split ('|').Length - 1)].Split (' ');
+			string[] calls = handler.Split ('|');
+			string[] call = calls[Math.Min (release, calls.Length - 1)].Split (' ');
 			GameObject.Find ("ScriptObject").SendMessage (call[0], call.Length > 1 ? int.Parse (call[1]) : null);
 		}
 		Engine.wait (0f);

@@ -36,7 +36,6 @@ namespace UnityEngine
 		{
 			foreach (GameObject obj in objects.ToArray ())
 				Object.Destroy (obj);
-			objects.Clear ();
 			routines.Clear ();
 			scene = name;
 			Console.WriteLine ("scene " + name);
@@ -64,22 +63,27 @@ namespace UnityEngine
 		/// <summary>Presses a key for the next frame.</summary>
 		public static void press (KeyCode code) { key = code; }
 
-		/// <summary>A touch between two objects: both hear OnTriggerEnter, if both are active with enabled colliders.</summary>
+		/// <summary>A touch between two objects: both hear OnTriggerEnter, if both can.</summary>
 		public static void touch (GameObject a, GameObject b)
 		{
-			Collider col_a = a ? a.GetComponent<Collider> () : null, col_b = b ? b.GetComponent<Collider> () : null;
-			if (col_a && col_b && col_a.enabled && col_b.enabled && a.activeInHierarchy && b.activeInHierarchy) {
-				send (a, "OnTriggerEnter", col_b);
-				send (b, "OnTriggerEnter", col_a);
+			if (hears_input (a) && hears_input (b)) {
+				send (a, "OnTriggerEnter", b.GetComponent<Collider> ());
+				send (b, "OnTriggerEnter", a.GetComponent<Collider> ());
 			}
 		}
 
-		/// <summary>OnMouseDown, OnMouseDrag or OnMouseUp, which reach only an active object with an enabled collider.</summary>
+		/// <summary>OnMouseDown, OnMouseDrag or OnMouseUp, for an object that can hear it.</summary>
 		public static void mouse (GameObject obj, string message)
 		{
-			Collider col = obj ? obj.GetComponent<Collider> () : null;
-			if (col && col.enabled && obj.activeInHierarchy)
+			if (hears_input (obj))
 				send (obj, message, null);
+		}
+
+		/// <summary>Touches and mouse events reach only an active object with an enabled collider.</summary>
+		static bool hears_input (GameObject obj)
+		{
+			Collider col = obj ? obj.GetComponent<Collider> () : null;
+			return col && col.enabled && obj.activeInHierarchy;
 		}
 
 		internal static void send (GameObject obj, string method, object value)

@@ -46,7 +46,7 @@ public class iTween : MonoBehaviour
 
 	static void launch (GameObject target, string type, Hashtable args)
 	{
-		iTween tween = add (target, type, args.ContainsKey ("time") ? Convert.ToSingle (args["time"]) : 1f);
+		iTween tween = add (target, type, value (args, "time", 1f));
 		tween.to = new Vector3 (value (args, "x", tween.from.x), value (args, "y", tween.from.y), value (args, "z", tween.from.z));
 		tween.ping_pong = args.ContainsKey ("looptype") && (LoopType)args["looptype"] == LoopType.pingPong;
 	}
