@@ -135,8 +135,7 @@ public class Drag : MonoBehaviour
         }
         else if (name == "Dryer")
         {
-            // Unlike the other tools, the dryer calls pop_Stop on release as well as on press.
-            aliahmad.pop_Stop(gameObject);
+            aliahmad.pop_up(gameObject);
             GameObject.Find("Steam").GetComponent<ParticleSystem>().Stop();
             GameObject.Find("air filling").GetComponent<AudioSource>().Stop();
         }

@@ -29,10 +29,9 @@ public class Exercise_1 : MonoBehaviour
             // While held, progress grows 0.001 per frame, about 1000 frames to fill; the rate
             // depends on frame rate.
             fill_img.GetComponent<Image>().fillAmount += .001f;
-            if (fill_img.GetComponent<Image>().fillAmount >= 1f)
+            if (fill_img.GetComponent<Image>().fillAmount >= 1f && !Next_button.activeSelf)
             {
-                // Calls appear_neaxt_level every frame while held once the bar is full, not just
-                // once.
+                // Calls appear_neaxt_level once, on the frame the bar fills.
                 appear_neaxt_level();
             }
         }
@@ -49,7 +48,7 @@ public class Exercise_1 : MonoBehaviour
 
         // Each slider change also adds 0.001 progress, so 1000 changes fill the bar.
         fill_img.GetComponent<Image>().fillAmount += .001f;
-        if (fill_img.GetComponent<Image>().fillAmount >= 1f)
+        if (fill_img.GetComponent<Image>().fillAmount >= 1f && !Next_button.activeSelf)
         {
             appear_neaxt_level();
         }

@@ -27,9 +27,9 @@ public class Exercise_2 : MonoBehaviour
         {
             // 0.001 per frame while held, about 1000 frames to fill.
             fill_img.GetComponent<Image>().fillAmount += .001f;
-            if (fill_img.GetComponent<Image>().fillAmount >= 1f)
+            if (fill_img.GetComponent<Image>().fillAmount >= 1f && !Next_button.activeSelf)
             {
-                // Runs again every frame while held after the bar is full.
+                // Runs once, on the frame the bar fills.
                 appear_neaxt_level();
             }
         }

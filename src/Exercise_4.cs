@@ -30,10 +30,10 @@ public class Exercise_4 : MonoBehaviour
         num = scroll_bar.GetComponent<Scrollbar>().value;
         // Slider value 0 to 1 picks the animation's normalized time.
         character.GetComponent<Animator>().Play("exercise_4_animation", -1, num);
-        // 0.001 per slider change, so 1000 changes fill the bar; each later change calls
-        // appear_neaxt_level again.
+        // 0.001 per slider change, so 1000 changes fill the bar; the change that fills it calls
+        // appear_neaxt_level, once.
         fill_img.GetComponent<Image>().fillAmount += .001f;
-        if (fill_img.GetComponent<Image>().fillAmount >= 1f)
+        if (fill_img.GetComponent<Image>().fillAmount >= 1f && !Next_button.activeSelf)
         {
             appear_neaxt_level();
         }

@@ -36,7 +36,7 @@ public class Exercise_8 : MonoBehaviour {
         // Each scroll event adds 0.001, so about 1000 value changes fill the bar; fillAmount is
         // clamped at 1.
         fill_img.GetComponent<Image>().fillAmount = fill_img.GetComponent<Image>().fillAmount + 0.001f;
-        if (fill_img.GetComponent<Image>().fillAmount >= 1)
+        if (fill_img.GetComponent<Image>().fillAmount >= 1 && !Next_button.activeSelf)
         {
             appear_neaxt_level();
         }

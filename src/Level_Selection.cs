@@ -13,9 +13,8 @@ public class Level_Selection : MonoBehaviour {
         int i = 0;
         // max_level defaults to 0, so the first button is always unlocked.
         i = PlayerPrefs.GetInt("max_level");
-        // The bound is inclusive: indices 0 to max_level are unlocked, so both arrays need at
-        // least max_level + 1 entries.
-        for (int j = 0; j <= i; j++)
+        // The bound is inclusive: indices 0 to max_level are unlocked, up to the last button.
+        for (int j = 0; j <= i && j < btns.Length; j++)
         {
             lock_icons[j].GetComponent<SpriteRenderer>().enabled = false;
             btns[j].GetComponent<tk2dButton>().enabled = true;

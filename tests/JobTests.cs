@@ -61,7 +61,8 @@ public class JobTests
 		Assert.Equal (("Exercise_2", 44), (Engine.scene, PlayerPrefs.GetInt ("max_level")));
 		Play.scene ("Level_Selection", new[] { "click Level45", "wait 1.5" });
 		Assert.Equal (("Gymnastic", 45), (Engine.scene, PlayerPrefs.GetInt ("max_level")));
-		Play.scene ("Level_Selection", new[] { "key Escape" });
+		Assert.DoesNotContain ("exception", Play.scene ("Level_Selection", new[] { "key Escape" }));
+		Assert.False (Play.part<SpriteRenderer> ("lock_45").enabled);
 		Assert.Equal (0, PlayerPrefs.GetInt ("max_level"));
 	}
 
@@ -152,8 +153,11 @@ public class JobTests
 		Assert.Equal (0.5f, Play.part<Animator> ("character").normalizedTime, 3);
 		Play.run ("hold character 17");
 		Assert.Equal (hold_fills, Play.active ("Next_button"));
+		// The button's pulse starts once, when the bar fills, and is not restarted by later input.
+		Assert.Equal (hold_fills, Engine.find ("Next_button").transform.localScale.x > 1.03f);
 		Play.scene ("Exercise_" + n, Enumerable.Range (0, 11).Select (i => "slide scroll_bar " + (i + 1) % 2).ToArray ());
 		Assert.Equal (slide_fills, Play.active ("Next_button"));
+		Assert.Equal (slide_fills, Engine.find ("Next_button").transform.localScale.x > 1.03f);
 		if (!slide_fills)
 			Play.run ("hold character 17");
 		Assert.Contains ("scene Level_Selection", Play.run ("click Next_button", "wait 2.5"));
