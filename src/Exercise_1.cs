@@ -14,7 +14,7 @@ public class Exercise_1 : MonoBehaviour
 
     public GameObject Next_button;
 
-    float num=0;
+    float scroll_value=0;
 
     bool ch = false;
     void Start()
@@ -41,10 +41,10 @@ public class Exercise_1 : MonoBehaviour
 
     public void scroll_bar_fun()
     {
-        num = scroll_bar.GetComponent<Scrollbar>().value;
+        scroll_value = scroll_bar.GetComponent<Scrollbar>().value;
         // The slider value (0 to 1) sets the normalized time of the animation, so the slider
         // scrubs the pose.
-        character.GetComponent<Animator>().Play("exercise_1_animation", -1, num);
+        character.GetComponent<Animator>().Play("exercise_1_animation", -1, scroll_value);
 
         // Each slider change also adds 0.001 progress, so 1000 changes fill the bar.
         fill_img.GetComponent<Image>().fillAmount += .001f;

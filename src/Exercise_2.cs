@@ -13,7 +13,7 @@ public class Exercise_2 : MonoBehaviour
     public GameObject scroll_bar, character, fill_img;
     public GameObject Next_button;
 
-    float num = 0;
+    float scroll_value = 0;
 
     bool ch = false;
     void Start()
@@ -37,9 +37,9 @@ public class Exercise_2 : MonoBehaviour
 
     public void scroll_bar_fun()
     {
-        num = scroll_bar.GetComponent<Scrollbar>().value;
+        scroll_value = scroll_bar.GetComponent<Scrollbar>().value;
         // Slider value 0 to 1 maps to the animation's normalized time.
-        character.GetComponent<Animator>().Play("exercise_2_animation", -1, num);
+        character.GetComponent<Animator>().Play("exercise_2_animation", -1, scroll_value);
     }
 
     public void mouse_down()

@@ -14,7 +14,7 @@ public class Exercise_6 : MonoBehaviour
 
     public GameObject Next_button;
 
-    float num = 0;
+    float scroll_value = 0;
 
     void Start()
     {
@@ -28,9 +28,9 @@ public class Exercise_6 : MonoBehaviour
 
     public void scroll_bar_fun()
     {
-        num = scroll_bar.GetComponent<Scrollbar>().value;
+        scroll_value = scroll_bar.GetComponent<Scrollbar>().value;
         // Slider value 0 to 1 picks the animation's normalized time.
-        character.GetComponent<Animator>().Play("exercise_6_animation", -1, num);
+        character.GetComponent<Animator>().Play("exercise_6_animation", -1, scroll_value);
 
         // 0.001 per slider change, so 1000 changes fill the bar; the change that fills it calls
         // appear_neaxt_level, once.

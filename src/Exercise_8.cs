@@ -15,7 +15,7 @@ public class Exercise_8 : MonoBehaviour {
     public GameObject character;
     public GameObject fill_img;
     public GameObject Next_button;
-    float num;
+    float scroll_value;
 
     // Use this for initialization
     void Start () {
@@ -28,10 +28,10 @@ public class Exercise_8 : MonoBehaviour {
 	}
     public void scroll_bar_fun()
     {
-        num = scroll_bar.GetComponent<Scrollbar>().value;
+        scroll_value = scroll_bar.GetComponent<Scrollbar>().value;
         // The scrollbar value (0 to 1) is used as the clip's normalized time, so the bar position
         // sets the pose directly.
-        character.GetComponent<Animator>().Play("exercise_8_animation", -1, num);
+        character.GetComponent<Animator>().Play("exercise_8_animation", -1, scroll_value);
 
         // Each scroll event adds 0.001, so about 1000 value changes fill the bar; fillAmount is
         // clamped at 1.
