@@ -29,20 +29,20 @@ public class MaaskTrigger : MonoBehaviour {
 
                 // All masks are enabled, so pieces the brush missed still show as covered.
                 GameObject[] ObjectArray = GameObject.FindGameObjectsWithTag("msk");
-                foreach (GameObject GetObject in ObjectArray)
+                foreach (GameObject obj in ObjectArray)
                 {
-                    elnerex.col_on(GetObject);
-                    GetObject.GetComponent<SpriteMask>().enabled = true;
+                    elnerex.col_on(obj);
+                    obj.GetComponent<SpriteMask>().enabled = true;
                 }
                 ObjectArray = null;
 
                 ObjectArray = GameObject.FindGameObjectsWithTag("water_drops");
-                foreach (GameObject GetObject in ObjectArray)
+                foreach (GameObject obj in ObjectArray)
                 {
-                    elnerex.col_on (GetObject);
+                    elnerex.col_on (obj);
                     // Drops are reset to full alpha but hidden until the shower reveals them.
-                    GetObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
-                    GetObject.GetComponent<SpriteRenderer>().enabled = false;
+                    obj.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+                    obj.GetComponent<SpriteRenderer>().enabled = false;
                 }
 
                 // Needs an active object named "Shower", or Find returns null and this throws.
