@@ -10,11 +10,11 @@ public class Level_Selection : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.BANNER_TOP);
-        int i = 0;
+        int max_level = 0;
         // max_level defaults to 0, so the first button is always unlocked.
-        i = PlayerPrefs.GetInt("max_level");
+        max_level = PlayerPrefs.GetInt("max_level");
         // The bound is inclusive: indices 0 to max_level are unlocked, up to the last button.
-        for (int j = 0; j <= i && j < btns.Length; j++)
+        for (int j = 0; j <= max_level && j < btns.Length; j++)
         {
             lock_icons[j].GetComponent<SpriteRenderer>().enabled = false;
             btns[j].GetComponent<tk2dButton>().enabled = true;
